@@ -13,6 +13,7 @@ public class playerStatus : MonoBehaviour
     public float life = 100;
     public float stamina = 100;
     public int staminaRecuperationFactor = 10;
+    float maxStamina;
     bool isDead;
     bool canRegenerateStamina = true;
     playerAnimation playerAnimationScript;
@@ -128,6 +129,7 @@ public class playerStatus : MonoBehaviour
             life = 100f;
             stamina = 100f;
         }
+        maxStamina = stamina;
     }
 
     public void Update () {
@@ -180,9 +182,9 @@ public class playerStatus : MonoBehaviour
     public void RegenerateStamina() {
         if(canRegenerateStamina){
             // Adds staminaRecuperationFactor per second. At 10 and 60 fps, that is about 0.17 per
-            // frame.
+            // frame, up to the stamina the fighter started with.
             stamina += (Time.deltaTime * staminaRecuperationFactor);
-            stamina = Mathf.Clamp(stamina, 0f, 100f);
+            stamina = Mathf.Clamp(stamina, 0f, maxStamina);
         }
     }
     

@@ -20,13 +20,18 @@ public class PlayerStatusTests
     }
 
     [Fact]
-    public void StaminaRegeneratesTenASecondUpToHundredAndNoneOnceDead() {
+    public void StaminaRegeneratesTenASecondUpToItsStartAndNoneOnceDead() {
         var status = Scene.Build("Level 20");
         status.stamina = 50;
         Scene.Play(status, 1);
         Assert.Equal(60, status.stamina, 0);
         Scene.Play(status, 5);
         Assert.Equal(100f, status.stamina);
+
+        status = Scene.Build("Level 1");
+        status.stamina = 150;
+        Scene.Play(status, 10);
+        Assert.Equal(200f, status.stamina);
 
         status.stamina = 50;
         status.Damage(500);
