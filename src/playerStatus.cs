@@ -140,6 +140,8 @@ public class playerStatus : MonoBehaviour
     bool isCovered;
 
     public void Damage(float amount) {
+        if (isDead)
+            return;
         float damgAux = 0f;
         
         // A guarded blow does a fifth of the damage, so 20 becomes 4. Only unguarded blows are

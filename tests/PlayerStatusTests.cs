@@ -70,12 +70,14 @@ public class PlayerStatusTests
     }
 
     [Fact]
-    public void TheBlowThatTakesLifeToZeroKnocksThePlayerOut() {
+    public void TheBlowThatTakesLifeToZeroKnocksThePlayerOutOnce() {
         var status = Scene.Build("Level 20");
         status.Damage(99);
         Assert.Null(levelManager.knockedOut);
         status.Damage(1);
         Assert.Equal(0f, status.life);
         Assert.Equal("player", levelManager.knockedOut);
+        status.Damage(10);
+        Assert.Equal(2, levelManager.enemySuccessfulHits);
     }
 }
