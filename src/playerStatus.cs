@@ -142,19 +142,19 @@ public class playerStatus : MonoBehaviour
     public void Damage(float amount) {
         if (isDead)
             return;
-        float damgAux = 0f;
+        float damage;
         
         // A guarded blow does a fifth of the damage, so 20 becomes 4. Only unguarded blows are
         // recorded as hits.
         if(isCovered) {
-            damgAux = amount / 5;
+            damage = amount / 5;
         }
         else {
-            damgAux = amount;
+            damage = amount;
             levelManagerScript.AddSuccessfulHit("enemy");
         }
 
-        life -= damgAux;
+        life -= damage;
 
         if (life <= 0) {
             life = 0;
